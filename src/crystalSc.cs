@@ -16,6 +16,7 @@ public AudioClip crystalCrash;
 			// The sprite is hidden at once. PlayClipAtPoint plays on its own temporary object, so
 			// the sound keeps playing after this object is destroyed.
 			gameObject.GetComponent<SpriteRenderer>().enabled = false;
+			PlayerPrefs.SetInt("crystal", PlayerPrefs.GetInt("crystal") + 1);
 			// The sound plays only when the "sound" counter is even, the same rule SoundScript
 			// uses.
 			if (PlayerPrefs.GetInt("sound") % 2 ==0)
@@ -30,6 +31,7 @@ public AudioClip crystalCrash;
         if (coll.gameObject.tag == "Bubble")
         {
             gameObject.GetComponent<SpriteRenderer>().enabled = false;
+            PlayerPrefs.SetInt("crystal", PlayerPrefs.GetInt("crystal") + 1);
             if (PlayerPrefs.GetInt("sound") % 2 == 0)
             {
                 AudioSource.PlayClipAtPoint(crystalCrash, transform.position);
