@@ -31,10 +31,11 @@ public class Mod_1_Spawn : MonoBehaviour {
         } 
         // modStarted keeps a second phase from starting while one is still rescheduling itself.
         if (time > 30 && !modStarted) {
-            // Integer Range excludes the max, so this gives -6..5, then -15..14 on the re-roll.
+            // Integer Range excludes the max, so this gives -6..5, then -15..14 on each re-roll
+            // until it is not 0, so a phase always runs.
             // Negative runs Mod1Activate and positive runs Mod2Activate.
             randomMod = Random.Range(-6,6);
-            if (randomMod == 0) {
+            while (randomMod == 0) {
                 randomMod = Random.Range(-15, 15);
             }
             if (randomMod < 0) {

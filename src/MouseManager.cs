@@ -18,6 +18,7 @@ public class MouseManager : MonoBehaviour
     public float gravityScale;
     private float time;
     private Rigidbody2D rb;
+    private BannerView bannerAd;
     public DestroyManager destroyManager;
     public Transform targetBubble, targetCamera;
     public BubbleEasyMove bem;
@@ -45,9 +46,9 @@ public class MouseManager : MonoBehaviour
             RaycastHit2D hit  = Physics2D.Raycast(touchPos, touchDir);
             if (startGame == false) {
                 // Taps on the share, sound, shop or exit buttons do not start the game. With
-                // soundButton gone, no tap starts it.
+                // soundButton gone, no tap starts it. A tap on no collider starts it too.
                 if (soundButton != null) {
-                    if (hit.collider.GetComponent<Rigidbody2D>() != vkShare.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != soundButton.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != shopButton.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != exitButton.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != twitterShare.GetComponent<Rigidbody2D>())
+                    if (hit.collider == null || hit.collider.GetComponent<Rigidbody2D>() != vkShare.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != soundButton.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != shopButton.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != exitButton.GetComponent<Rigidbody2D>() && hit.collider.GetComponent<Rigidbody2D>() != twitterShare.GetComponent<Rigidbody2D>())
                     startGame = true;
                 }
             }
@@ -80,8 +81,13 @@ public class MouseManager : MonoBehaviour
 
     void RequestBanner() {
         string adUnitID = "YOUR_AD_UNIT_ID";
-        BannerView bannerAd = new BannerView(adUnitID, AdSize.Banner, AdPosition.Bottom);
+        bannerAd = new BannerView(adUnitID, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
         bannerAd.LoadAd(request);
+    }
+
+    // Each load makes a new banner, so this scene's banner goes with it.
+    void OnDestroy() {
+        bannerAd.Destroy();
     }
 }

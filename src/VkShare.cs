@@ -32,9 +32,9 @@ public class VkShare : MonoBehaviour {
 
             if (hit.collider != null && hit.collider.GetComponent<Rigidbody2D>() == gameObject.GetComponent<Rigidbody2D>() )
             {
-                // The message is concatenated into the query without escaping. Spaces, Cyrillic
-                // text and the link's "?" and "=" go in raw, unlike the Twitter share button.
-                Application.OpenURL("http://m.vk.com/share.php?url=&title="+ twitt1 + PlayerPrefs.GetInt("Record") + twitt2);
+                // The message is URL-escaped, as on the Twitter share button, so spaces, Cyrillic
+                // text and the link's "?" and "=" stay in the title.
+                Application.OpenURL("http://m.vk.com/share.php?url=&title="+ WWW.EscapeURL(twitt1 + PlayerPrefs.GetInt("Record") + twitt2));
             }
         }
     }

@@ -34,5 +34,7 @@ namespace GoogleMobileAds.Api {
         }
 
         public void LoadAd(AdRequest request) => Console.WriteLine($"ad: banner {adUnitId} {adSize} {position}");
+
+        public void Destroy() => Console.WriteLine("ad: banner destroyed");
     }
 }

@@ -78,6 +78,8 @@ namespace UnityEngine {
 
         static void Switch() {
             if (next < 0) return;
+            // As in Unity, the started scripts of the level left behind get OnDestroy.
+            All<MonoBehaviour>().Where(s => s.started).ToList().ForEach(s => s.Send("OnDestroy"));
             objects.ForEach(o => o.destroyed = true);
             objects.Clear();
             invokes.Clear();

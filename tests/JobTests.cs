@@ -82,6 +82,12 @@ public class JobTests {
         mm = Get<MouseManager>();
         Host.Tap(56, 744);
         Assert.False(mm.startGame);
+
+        Host.Load(1);
+        UnityEngine.Object.Destroy(Find("PlayArea"));
+        Frame();
+        Host.Tap(240, 300);
+        Assert.True(Get<MouseManager>().startGame);
     }
 
     [Fact]
@@ -90,6 +96,7 @@ public class JobTests {
             Host.Load(1);
             Frame();
             Assert.Equal(load, Printed("ad: banner YOUR_AD_UNIT_ID Banner Bottom"));
+            Assert.Equal(load - 1, Printed("ad: banner destroyed"));
             Assert.Equal(load / 7, Printed("ad: interstitial shown"));
         }
     }
@@ -264,7 +271,7 @@ public class JobTests {
         Frame();
         var share = Get<VkShare>();
         Host.Tap(336, 56);
-        Assert.Equal(1, Printed("open: http://m.vk.com/share.php?url=&title=" + share.twitt1 + 42 + share.twitt2));
+        Assert.Equal(1, Printed("open: http://m.vk.com/share.php?url=&title=" + WebUtility.UrlEncode(share.twitt1 + 42 + share.twitt2)));
     }
 
     [Fact]
