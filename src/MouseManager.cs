@@ -7,7 +7,7 @@ public class MouseManager : MonoBehaviour
     /// <summary>
     /// Static, so it survives scene reloads and counts down once per load.
     /// </summary>
-    public static int counterForAds = 7;
+    public static int counterForAds = counterReset;
     
     private const int counterReset = 7;
 
