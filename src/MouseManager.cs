@@ -40,8 +40,8 @@ public class MouseManager : MonoBehaviour
 
     void Update () {
         if (Input.GetMouseButtonDown(0) && startGame == false) {
-            Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 touchPos = new Vector2(temp.x, temp.y);
+            Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 touchPos = new Vector2(pos.x, pos.y);
             Vector2 touchDir = Vector2.zero;
             RaycastHit2D hit  = Physics2D.Raycast(touchPos, touchDir);
             if (startGame == false) {

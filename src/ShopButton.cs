@@ -20,11 +20,11 @@ public class ShopButton : MonoBehaviour {
         }
 	    if(Input.GetMouseButtonDown(0) && !mm.startGame && this.gameObject != null)
         {
-            Vector3 v3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-            Vector2 v2 = new Vector2(v3.x, v3.y);
+            Vector2 touchPos = new Vector2(pos.x, pos.y);
 
-            RaycastHit2D hit = Physics2D.Raycast(v2, Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
             // A ray of zero length only tests the point under the cursor; the click counts when
             // the hit collider's Rigidbody2D matches this object's.
             if(hit.collider != null && hit.collider.GetComponent<Rigidbody2D>() == this.gameObject.GetComponent<Rigidbody2D>())
