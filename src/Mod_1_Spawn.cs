@@ -10,7 +10,7 @@ public class Mod_1_Spawn : MonoBehaviour {
     private Vector2 generatePos;
     private Vector2 generatePos2;
     private int posOx;
-    private int posOx2;
+    private int lastPosOx;
     private int randomMod;
     private Vector2 newPos;
     /// <summary>
@@ -92,10 +92,10 @@ public class Mod_1_Spawn : MonoBehaviour {
                     PlayerPrefs.SetInt("mod1Active", 1);
                 }
                 if (time > 35) {
-                    // Re-roll until the crystal lane differs from the previous row's. posOx2
+                    // Re-roll until the crystal lane differs from the previous row's. lastPosOx
                     // starts at 0, so the very first row never uses lane 0.
                     posOx = Random.Range(0, 4);
-                    while (posOx == posOx2) {
+                    while (posOx == lastPosOx) {
                         posOx = Random.Range(0, 4);
                     }
                     if (posOx == 0) {
@@ -122,7 +122,7 @@ public class Mod_1_Spawn : MonoBehaviour {
                         Instantiate(stone, mod2Spawner_3.position, Quaternion.identity);
                         Instantiate(crystal2, mod2Spawner_4.position, Quaternion.identity);
                     }
-                    posOx2 = posOx;
+                    lastPosOx = posOx;
                 }
                 Invoke("Mod2Activate", 0.6f);
             }
