@@ -404,6 +404,6 @@ public class ShopScript : MonoBehaviour
         // fit the 30-pixel label.
         GUI.Box(new Rect(Screen.width-120, 0, 64, 64), crystalTex, GUIStyle.none);
 
-        GUI.Label(new Rect(Screen.width - 30, 0, 30, 30), string.Empty+ PlayerPrefs.GetInt("Crystal"), crystalScoreStyle);
+        GUI.Label(new Rect(Screen.width - 30, 0, 30, 30), "" + PlayerPrefs.GetInt("Crystal"), crystalScoreStyle);
     }
 }
