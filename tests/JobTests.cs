@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, then the rules they rest on, all through the example's
+/// One test a job the game offers, then the rules they rest on, all through the example's
 /// levels. Level_1's screen: play area at 240,300; Sound 424,744; ShopButton 56,744; Exit 56,56;
 /// VkShare 336,56; TwitterShare 424,56.
 /// </summary>
